@@ -30,6 +30,11 @@ public class StoreTests {
 			"MoreGameBtn 1100.8, 561.6, 128 x 128", "NoAdsBuyBtn 384, 115.2, 213 x 91", "LUnlockBuyBtn 668.16", "Title 473.6, 576, 365.7" })
 			Assert.Contains (line, lines);
 		Assert.Equal (1, GameObject.Find ("BoardBg").guiTexture.color.a);
+		// At 1 s the buy buttons are half way through their move; easeOutQuint puts them near the end.
+		Time.deltaTime = 0.01f;
+		Program.Load (new string[0]);
+		Time.deltaTime = 1f / 60;
+		Assert.Contains ("NoAdsBuyBtn 37", output.ToString ());
 	}
 
 	[Theory]
