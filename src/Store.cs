@@ -42,7 +42,7 @@ public class Store : MonoBehaviour {
 		string base64EncodedPublicKey = "YOUR_GOOGLE_PLAY_PUBLIC_KEY";
 		GoogleIAB.init(base64EncodedPublicKey);
 
-		onTimeclick = false;
+		buyClicked = false;
 		storeBg			   = GameObject.Find("StoreBg").guiTexture;
 		storeBg.pixelInset = new Rect (0,0,Screen.width,Screen.height);
 
@@ -116,7 +116,7 @@ public class Store : MonoBehaviour {
 	/// Shared by both buy buttons and set false only in Start, so each visit to this screen sends
 	/// at most one pay request.
 	/// </summary>
-	bool onTimeclick;
+	bool buyClicked;
 	bool mgamesclicked;
 	private void MovementControl (Vector2 position)
 	{
@@ -131,7 +131,7 @@ public class Store : MonoBehaviour {
 		}
 		
 		if(NAdsBuyBtn.GetScreenRect().Contains(position)){
-			if(!onTimeclick){  
+			if(!buyClicked){  
 				var info = new Dictionary<string, string>();
 				info.Add(SDKUnityProtocolKeys.APP_NAME, "Zombie Assassin 3D");
 				info.Add(SDKUnityProtocolKeys.PRODUCT_ID, "YOUR_NO_ADS_PRODUCT_ID");
@@ -140,11 +140,11 @@ public class Store : MonoBehaviour {
 				string jsonstr = MiniJSON.Json.Serialize(info);
 				
 				SDKUnityCore.pay(jsonstr);
-				onTimeclick=true;
+				buyClicked=true;
 			}
 		}
 		if(lUnlockBuyBtn.GetScreenRect().Contains(position)){
-			if(!onTimeclick){  
+			if(!buyClicked){  
 				var info = new Dictionary<string, string>();
 				info.Add(SDKUnityProtocolKeys.APP_NAME, "Zombie Assassin 3D");
 				info.Add(SDKUnityProtocolKeys.PRODUCT_ID, "YOUR_UNLOCK_LEVELS_PRODUCT_ID");
@@ -152,7 +152,7 @@ public class Store : MonoBehaviour {
 				string jsonstr = MiniJSON.Json.Serialize(info);
 				
 				SDKUnityCore.pay(jsonstr);
-				onTimeclick=true;
+				buyClicked=true;
 			}
 		}
 	}
