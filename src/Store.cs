@@ -105,10 +105,10 @@ public class Store : MonoBehaviour {
 	}
 
 	private void Update () {
-		// Fires on every frame the button is held, so one press calls TapControl many times.
+		// Fires on every frame the button is held, so one press calls MovementControl many times.
 		if(Input.GetMouseButton(0)){
 			if(!WebViewTest.ismoreGamesShowing){
-				TapControl(Input.mousePosition);
+				MovementControl(Input.mousePosition);
 			}
 		}	
 	}
@@ -118,7 +118,7 @@ public class Store : MonoBehaviour {
 	/// </summary>
 	bool buyClicked;
 	bool mgamesclicked;
-	private void TapControl (Vector2 position)
+	private void MovementControl (Vector2 position)
 	{
 		if(backBtn.GetScreenRect().Contains(position) || homeBtn.GetScreenRect().Contains(position)) {
 
